@@ -79,7 +79,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 				var currentSpawnObject = wayPoint1[i];
 				currentSpawnObject.gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("MusicOn") == "False")
-					((AudioSource)wayPoint1[0].GetComponent(typeof(AudioSource))).enabled = false;
+					((AudioSource)wayPoint1[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
 			
 			isHeliMove = true;
