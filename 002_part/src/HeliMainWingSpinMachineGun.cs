@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HeliMainWingSpinMachineGun : MonoBehaviour
+{
+	[NonSerialized]public static bool isWait;
+}

@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SniperEnemyAI : MonoBehaviour
+{
+	[NonSerialized]public static bool enemiesStop;
+}
