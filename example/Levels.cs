@@ -77,7 +77,7 @@ public static class Levels
 		fire.savehostagecube = Obj("savehostagecube", -200, 1, 0).transform;
 		fire.Point = Obj("Point", 200, 1, 40).transform;
 		fire.Heli_1 = Obj("Heli_1", 200, 1, 100, radius: 3);
-		fire.Heli_2 = Obj("Heli_2", 200, 1, 130, radius: 3);
+		fire.Heli_2 = Obj("Heli_2", 300, 1, 130, radius: 3);
 		foreach (var (tag, x, deaths) in targets)
 		{
 			var target = Obj(tag, x, 1, 20, tag: tag, radius: 1);
