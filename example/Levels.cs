@@ -7,7 +7,7 @@ using UnityEngine;
 public static class Levels
 {
 	// Tag, x of the target in the row, and the death clips its animation holds.
-	public static readonly (string tag, float x, string[] deaths)[] targets =
+	static readonly (string tag, float x, string[] deaths)[] targets =
 	{
 		("StaticEnemyRifle", 0, new[] { "Daying_on_back", "Daying_on_belt" }),
 		("PatrolEnemy", 5, new[] { "Daying_on_back", "Daying_on_belt" }),

@@ -208,7 +208,7 @@ namespace UnityEngine
 
 	public class CharacterController : Collider { }
 
-	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezeAll = 126 }
 
 	// Forces do nothing here: no physics simulation runs.
 	public class Rigidbody : Component
@@ -403,11 +403,7 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Vector2
-	{
-		public float x;
-		public float y;
-	}
+	public struct Vector2 { }
 
 	public struct Quaternion
 	{
@@ -527,7 +523,7 @@ namespace UnityEngine
 		static HashSet<KeyCode> keysWereHeld = new HashSet<KeyCode>();
 
 		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-		public static bool GetMouseButtonDown(int button) => GetMouseButton(button) && !mouseWasHeld;
+		internal static bool GetMouseButtonDown(int button) => GetMouseButton(button) && !mouseWasHeld;
 		public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => keysHeld.Contains(key) && !keysWereHeld.Contains(key);
 
@@ -626,9 +622,7 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject { }
 
-	public class YieldInstruction { }
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		public readonly float seconds;
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
