@@ -45,8 +45,9 @@ namespace UnityEngine
 					Call(b, "Start");
 			foreach (var b in Behaviours())
 				Call(b, "Update");
-			var due = pending.Where(p => p.frame < frame && p.due <= Time.time).OrderBy(p => p.due).ToList();
-			pending.RemoveAll(p => p.frame < frame && p.due <= Time.time);
+			Predicate<(MonoBehaviour owner, float due, int frame, IEnumerator routine, string method)> isDue = p => p.frame < frame && p.due <= Time.time;
+			var due = pending.FindAll(isDue).OrderBy(p => p.due).ToList();
+			pending.RemoveAll(isDue);
 			foreach (var p in due)
 			{
 				if (!scene.Contains(p.owner.gameObject))
@@ -59,11 +60,9 @@ namespace UnityEngine
 			GUI.drawn.Clear();
 			foreach (var b in Behaviours())
 				Call(b, "OnGUI");
-			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList())
-			{
+			foreach (var d in destroys.Where(d => d.due <= Time.time))
 				scene.Remove(d.obj);
-				destroys.Remove(d);
-			}
+			destroys.RemoveAll(d => d.due <= Time.time);
 			Input.EndFrame();
 			if (levelToLoad is int n)
 				Load(n);
@@ -398,7 +397,9 @@ namespace UnityEngine
 				return b * length;
 			var side = (b - a * Dot(a, b)).normalized;
 			if (side == zero)
-				side = Cross(a, up).normalized == zero ? new Vector3(1, 0, 0) : Cross(a, up).normalized;
+				side = Cross(a, up).normalized;
+			if (side == zero)
+				side = new Vector3(1, 0, 0);
 			return (a * (float)Math.Cos(maxRadiansDelta) + side * (float)Math.Sin(maxRadiansDelta)) * length;
 		}
 	}

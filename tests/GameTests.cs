@@ -16,6 +16,13 @@ public class GameTests : Play
 	// Waits for the gun to be ready, then shoots once at the target straight ahead of (x, 1, 0).
 	static void Shoot(float x) => Do($"at {x} 1 0", "wait 2.5", "Z");
 
+	// Holds fire with the machine gun (at most 10 s) until its first reload has taken 30 from the reserve.
+	void FireUntilTheFirstReload(string fireInput)
+	{
+		for (int frame = 0; frame < 300 && fire.countReload == 180; frame++)
+			Do(fireInput);
+	}
+
 	static Collider ColliderOf(GameObject g) => (Collider)g.GetComponent(typeof(SphereCollider));
 
 	[Fact]
@@ -105,8 +112,7 @@ public class GameTests : Play
 		Assert.Equal(8, fire.DplayerGunBurst);
 		Assert.True(Shows("8 / ∞"));
 		Do("tap 70 304");
-		for (int frame = 0; frame < 300 && fire.countReload == 180; frame++)
-			Do("tap 740 380");
+		FireUntilTheFirstReload("tap 740 380");
 		Do("");
 		Assert.Equal(30, fire.playerGunBurst);
 		Assert.True(Shows("30 / 150"));
@@ -123,8 +129,7 @@ public class GameTests : Play
 	{
 		StartGame();
 		Do("tap 70 304");
-		for (int frame = 0; frame < 300 && fire.countReload == 180; frame++)
-			Do("Z");
+		FireUntilTheFirstReload("Z");
 		Do("Z", "tap 760 223", "");
 		Assert.Equal(30, fire.playerGunBurst);
 		Assert.False(PlayerFire1.isSnipper);
