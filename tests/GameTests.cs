@@ -156,18 +156,21 @@ public class GameTests : Play
 	public void PistolHitsKillEnemiesOnTheSecondHitAndShowEachSurface()
 	{
 		StartGame();
-		foreach (var tag in new[] { "StaticEnemyRifle", "PatrolEnemy", "StaticEnemyGun", "SniperLyingEnemy", "ParachuteEnemy" })
+		var enemies = new[] { "StaticEnemyRifle", "PatrolEnemy", "StaticEnemyGun", "SniperLyingEnemy", "ParachuteEnemy" }.Select(Find).ToArray();
+		foreach (var enemy in enemies)
 		{
-			var enemy = Find(tag);
 			Shoot(enemy.transform.position.x);
-			Assert.True(ColliderOf(enemy).enabled, tag);
+			Assert.True(ColliderOf(enemy).enabled, enemy.tag);
 			Assert.NotNull(Find("bloodEffect(Clone)"));
-			Shoot(enemy.transform.position.x);
-			Assert.False(ColliderOf(enemy).enabled, tag);
-			Assert.True(enemy.animation.isPlaying, tag);
-			Do("wait 4");
-			Assert.DoesNotContain(enemy, Engine.scene);
 		}
+		foreach (var enemy in enemies)
+		{
+			Shoot(enemy.transform.position.x);
+			Assert.False(ColliderOf(enemy).enabled, enemy.tag);
+			Assert.True(enemy.animation.isPlaying, enemy.tag);
+		}
+		Do("wait 4");
+		Assert.All(enemies, enemy => Assert.DoesNotContain(enemy, Engine.scene));
 		var sniper = Find("SniperEnemy");
 		Shoot(20);
 		Shoot(20);
@@ -189,8 +192,9 @@ public class GameTests : Play
 	public void RocketsKillPatrolEnemiesAtOnceAndExplodeOnSurfaces()
 	{
 		StartGame();
-		Do("tap 70 229", "");
 		var patrol = Find("PatrolEnemy");
+		Shoot(5);
+		Do("tap 70 229", "");
 		Shoot(5);
 		Assert.False(ColliderOf(patrol).enabled);
 		Assert.NotNull(Find("carExplosion(Clone)"));

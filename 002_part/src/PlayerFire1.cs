@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
@@ -112,6 +113,8 @@ public class PlayerFire1 : MonoBehaviour
 	public float speed;
 
 	public int enemyPower;
+
+	private Dictionary<GameObject, int> enemyPowers = new Dictionary<GameObject, int>();
 
 	public int playerGunBurst;
 
@@ -1108,6 +1111,7 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			return;
 		}
+		enemyPower = enemyPowers.ContainsKey(hit.collider.gameObject) ? enemyPowers[hit.collider.gameObject] : 2;
 		if (SelWeapon == WEAPON_TT || SelWeapon == WEAPON_GUN)
 		{
 			Debug.DrawLine(transform.position, hit.point, Color.red);
@@ -1176,6 +1180,7 @@ public class PlayerFire1 : MonoBehaviour
 				hit.collider.gameObject.SetActive(false);
 			}
 		}
+		enemyPowers[hit.collider.gameObject] = enemyPower;
 		if (SelWeapon != WEAPON_RL)
 		{
 			return;
@@ -1198,6 +1203,7 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			Untaggedhit();
 		}
+		enemyPowers[hit.collider.gameObject] = enemyPower;
 	}
 
 	public virtual void CheckpointClear()
@@ -1209,7 +1215,7 @@ public class PlayerFire1 : MonoBehaviour
 		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
 		Destroy(gameObject, 0.5f);
 		enemyPower -= 2;
-		if (enemyPower == 0)
+		if (enemyPower <= 0)
 		{
 			hit.collider.enabled = false;
 			audio.PlayOneShot(enemyDie1, 2f);
@@ -1232,7 +1238,7 @@ public class PlayerFire1 : MonoBehaviour
 		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
 		Destroy(gameObject, 0.5f);
 		enemyPower -= 2;
-		if (enemyPower == 0)
+		if (enemyPower <= 0)
 		{
 			hit.collider.enabled = false;
 			explosion = (GameObject)Instantiate(carExplosion, hit.point, transform.rotation);
