@@ -61,7 +61,10 @@ namespace UnityEngine
 			foreach (var b in Behaviours())
 				Call(b, "OnGUI");
 			foreach (var d in destroys.Where(d => d.due <= Time.time))
+			{
 				scene.Remove(d.obj);
+				d.obj.destroyed = true;
+			}
 			destroys.RemoveAll(d => d.due <= Time.time);
 			Input.EndFrame();
 			if (levelToLoad is int n)
@@ -123,6 +126,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 		bool active = true;
+		internal bool destroyed;
 		public readonly List<Component> components = new List<Component>();
 		public readonly Transform transform;
 
@@ -134,7 +138,8 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject => this;
-		public bool activeSelf => active;
+		// As in Unity, a destroyed object's state can no longer be read.
+		public bool activeSelf => destroyed ? throw new InvalidOperationException($"The GameObject '{name}' has been destroyed but is still read.") : active;
 		public void SetActive(bool value) => active = value;
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 

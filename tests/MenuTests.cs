@@ -73,6 +73,37 @@ public class MenuTests : Play
 		Assert.True(Reaches(menu, r => r == 1, 8f));
 	}
 
+	[Fact]
+	public void WaveOneIsClearedOnlyWhenAllFiveAreDownAndWaveTwoClearingRemovesIt()
+	{
+		Start("0");
+		var menu = Get<HeliInstantiateMenu>();
+		var helis = menu.wayPoint1;
+		Assert.True(Reaches(menu, r => true));
+		helis[0].SetActive(false);
+		Do("wait 1.5");
+		menu.Player.transform.position = new Vector3(200, 0, 0);
+		Do("wait 3");
+		Assert.All(helis.Skip(1), h => Assert.True(Vector3.Dot(h.transform.forward, (menu.Player.transform.position - h.transform.position).normalized) > 0.99f));
+		foreach (var heli in helis)
+			heli.SetActive(false);
+		Do("wait 1.1");
+		menu.wayPoint2 = new[] { Wreck("HeliTwo1"), Wreck("HeliTwo2") };
+		menu.StartCoroutine(menu.heliTwo());
+		Do("wait 1.1");
+		Assert.All(helis, h => Assert.DoesNotContain(h, Engine.scene));
+	}
+
+	// A wave-two helicopter already shot down, with the smoke and fire its move turns on.
+	static GameObject Wreck(string name)
+	{
+		var heli = new GameObject(name);
+		heli.SetActive(false);
+		foreach (var part in new[] { "Detailed Smoke", "Fire1" })
+			new GameObject(part).transform.parent = heli.transform;
+		return heli;
+	}
+
 	// The spawn point r where the five helicopters stand at HeliSpawn[r..r+4], if they do.
 	static int? Formation(HeliInstantiateMenu menu) =>
 		Enumerable.Range(0, 10).Cast<int?>().FirstOrDefault(r =>

@@ -72,6 +72,8 @@ public class HeliInstantiateMenu : MonoBehaviour
 	
 	 public IEnumerator heliOne () {
 		 
+		if (isWayPointClear1) yield break;
+		
 		if (Time.time > instantiateTime && !isHeliInstantiate) {
 			isHeliInstantiate = true;
 		
@@ -87,7 +89,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 		
 		 if(isHeliMove && wayPoint1[0].gameObject.activeSelf)
 				StartCoroutine(heliOneMove());
-		if(!wayPoint1[0].gameObject.activeSelf && isHeliInstantiate == true){
+		if(!wayPoint1[0].gameObject.activeSelf &&!wayPoint1[1].gameObject.activeSelf  &&!wayPoint1[2].gameObject.activeSelf  &&!wayPoint1[3].gameObject.activeSelf  &&!wayPoint1[4].gameObject.activeSelf  && isHeliInstantiate == true){
 			yield return new WaitForSeconds (1);
 			isWayPointClear1 = true;
 			way++;
@@ -119,7 +121,8 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isWayPointClear2 = true;
 			way++;
 			isNextBox = true;
-			Destroy(wayPoint1[0].gameObject);
+			for(i=0;i<wayPoint1.Length;i++)
+				Destroy(wayPoint1[i].gameObject);
 		}
 			
 		
