@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plug-in (GoogleMobileAds.Api), an ad service that can't be had here: it keeps
-// what was loaded and, on Show, writes one line saying which ad unit's banner shows where.
+// what was loaded and, on Show, writes one line saying which ad unit's banner shows where; on Destroy, one
+// saying that it is gone.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -43,5 +44,7 @@ namespace GoogleMobileAds.Api
 			if (loaded != null)
 				Console.WriteLine($"Ad: {adSize} banner for ad unit {adUnitId} shown at the {position.ToString().ToLower()}");
 		}
+
+		public void Destroy() => Console.WriteLine($"Ad: {adSize} banner for ad unit {adUnitId} destroyed");
 	}
 }

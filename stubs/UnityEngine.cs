@@ -22,9 +22,11 @@ namespace UnityEngine
 		static int frame;
 		static int? levelToLoad;
 
-		// Clears the scene and has the host's builder build level n.
+		// Clears the scene, calling OnDestroy on what had started, and has the host's builder build level n.
 		public static void Load(int n)
 		{
+			foreach (var b in started.ToList())
+				Call(b, "OnDestroy");
 			scene.Clear();
 			started.Clear();
 			pending.Clear();

@@ -18,7 +18,7 @@ public class MenuTests : Play
 			Assert.Contains("Banner banner for ad unit YOUR_ADMOB_BANNER_AD_UNIT_ID shown at the bottom", output.ToString());
 			output.GetStringBuilder().Clear();
 			Start("0", "BannerHide=0");
-			Assert.DoesNotContain("Ad:", output.ToString());
+			Assert.Equal("Ad: Banner banner for ad unit YOUR_ADMOB_BANNER_AD_UNIT_ID destroyed" + Environment.NewLine, output.ToString());
 		}
 		finally
 		{

@@ -20,6 +20,12 @@ public class TestAdShow : MonoBehaviour {
 	{
 	}
 
+	void OnDestroy ()
+	{
+		if (banner != null)
+			banner.Destroy ();
+	}
+
 	private void RequestBanner()
 	{
 		BannerAdid = "YOUR_ADMOB_BANNER_AD_UNIT_ID"; //google admod
