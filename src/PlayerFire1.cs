@@ -417,8 +417,8 @@ public class PlayerFire1 : MonoBehaviour
 		isAdsPause = true;
 		isDeathAds = true;
 		isPlayLevelExplosion = true;
-		SW = (float)Screen.width;
-		SH = (float)Screen.height;
+		SW = Screen.width;
+		SH = Screen.height;
 		WEAPON_TT = 1;
 		WEAPON_GUN = 2;
 		WEAPON_RL = 3;
@@ -451,9 +451,9 @@ public class PlayerFire1 : MonoBehaviour
 		correctWallHit = false;
 		Heli_1.SetActive(false);
 		Heli_2.SetActive(false);
-		Invoke("ForBirdsAudio", (float)1);
-		Invoke("ForCrowAudio", (float)20);
-		Invoke("ForWindCrossingAudio", (float)9);
+		Invoke("ForBirdsAudio", 1f);
+		Invoke("ForCrowAudio", 20f);
+		Invoke("ForWindCrossingAudio", 9f);
 		SelWeapon = WEAPON_TT;
 		rectFire = new Rect(SW - SH * 237f / 1000f, SH - SH * 900f / 1000f, SH * 216f / 1000f, SH * 216f / 1000f);
 		SPlayerProperties.loadPlayerProperties();
@@ -510,7 +510,7 @@ public class PlayerFire1 : MonoBehaviour
 	public virtual void Update()
 	{
 		float num = Vector3.Distance(Player.transform.position, missioncompletedcube.transform.position);
-		if (!(num >= (float)20))
+		if (!(num >= 20))
 		{
 			missioncompleted1 = true;
 		}
@@ -519,12 +519,12 @@ public class PlayerFire1 : MonoBehaviour
 			missioncompleted1 = false;
 		}
 		float num2 = Vector3.Distance(Player.transform.position, Point.transform.position);
-		if (!(num2 >= (float)60))
+		if (!(num2 >= 60))
 		{
 			Heli_1.SetActive(true);
 		}
 		float num3 = Vector3.Distance(Player.transform.position, savehostagecube.transform.position);
-		if (!(num3 >= (float)10))
+		if (!(num3 >= 10))
 		{
 			savehostage1 = true;
 		}
@@ -532,7 +532,7 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			savehostage1 = false;
 		}
-		if (!((float)PlayerProperties.playerHealth >= 500f))
+		if (!(PlayerProperties.playerHealth >= 500f))
 		{
 			isbreathe = true;
 		}
@@ -575,7 +575,7 @@ public class PlayerFire1 : MonoBehaviour
 		guiSkin.customStyles[5].fontSize = Screen.width / 40;
 		if (!(PlayerProperties.playerHealth <= 0) && !isSnipper && !isPause)
 		{
-			GUI.DrawTexture(new Rect(SW / 2.0f - (float)targetPointer.width / 3.7f, SH / 2.0f - (float)targetPointer.height / 3.4f, (float)(targetPointer.width / 2), (float)(targetPointer.height / 2)), targetPointer);
+			GUI.DrawTexture(new Rect(SW / 2.0f - targetPointer.width / 3.7f, SH / 2.0f - targetPointer.height / 3.4f, targetPointer.width / 2, targetPointer.height / 2), targetPointer);
 		}
 		if (!(PlayerProperties.playerHealth > 0))
 		{
@@ -613,7 +613,7 @@ public class PlayerFire1 : MonoBehaviour
 			}
 		}
 		float right;
-		if ((float)PlayerProperties.playerHealth == 1000f)
+		if (PlayerProperties.playerHealth == 1000f)
 		{
 			right = currentHealth / 1000 * btnHealthWidth / 1.23f;
 		}
@@ -648,7 +648,7 @@ public class PlayerFire1 : MonoBehaviour
 		touchPad.SetActive(false);
 		guiSkin.horizontalSlider.fixedWidth = btnHealthWidth;
 		guiSkin.horizontalSlider.fixedHeight = btnHealthHeight;
-		guiSkin.horizontalSliderThumb.fixedWidth = (float)btnHealthWidth * 10f / 100f;
+		guiSkin.horizontalSliderThumb.fixedWidth = btnHealthWidth * 10f / 100f;
 		guiSkin.horizontalSliderThumb.fixedHeight = btnHealthHeight;
 		GUI.DrawTexture(new Rect(0, 0, SW, SH), texBG);
 		guiSkin.customStyles[0].fontSize = Screen.width / 10;
@@ -708,14 +708,14 @@ public class PlayerFire1 : MonoBehaviour
 			}
 			else if (SelWeapon == WEAPON_RL)
 			{
-				GUI.DrawTexture(new Rect(SW / 2.0f - (float)targetPointer.width / 3.7f, SH / 2.0f - (float)targetPointer.height / 3.4f, (float)(targetPointer.width / 2), (float)(targetPointer.height / 2)), targetPointer);
+				GUI.DrawTexture(new Rect(SW / 2.0f - targetPointer.width / 3.7f, SH / 2.0f - targetPointer.height / 3.4f, targetPointer.width / 2, targetPointer.height / 2), targetPointer);
 			}
 		}
 		else
 		{
 			camera.fieldOfView = 40;
 		}
-		if (GUI.Button(new Rect(SW - SH * 146f / 1000f, SH * 401f / 1000f, SH * 128f / 1000f, SH * 128f / 1000f), texSnipper, guiSkin.customStyles[5]) && !((float)Time.time <= (float)timeReload))
+		if (GUI.Button(new Rect(SW - SH * 146f / 1000f, SH * 401f / 1000f, SH * 128f / 1000f, SH * 128f / 1000f), texSnipper, guiSkin.customStyles[5]) && !(Time.time <= timeReload))
 		{
 			isSnipper = !isSnipper;
 		}
@@ -752,7 +752,7 @@ public class PlayerFire1 : MonoBehaviour
 				gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 				StartCoroutine(CameraJerk());
 			}
-			if (SelWeapon == WEAPON_GUN && !((float)Time.time <= (float)timeReload) && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.animation.isPlaying)
+			if (SelWeapon == WEAPON_GUN && !(Time.time <= timeReload) && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.animation.isPlaying)
 			{
 				gameObject.layer = 1;
 				gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
@@ -760,7 +760,7 @@ public class PlayerFire1 : MonoBehaviour
 			}
 			if (SelWeapon == WEAPON_RL)
 			{
-				if (counterRL <= 0 && !((float)Time.time <= (float)DFireTime))
+				if (counterRL <= 0 && !(Time.time <= DFireTime))
 				{
 					DFireTime = (int)(Time.time + 1f);
 					if (PlayerPrefs.GetString("SoundOn") == "True")
@@ -768,7 +768,7 @@ public class PlayerFire1 : MonoBehaviour
 						AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
 					}
 				}
-				else if (!((float)Time.time <= (float)DFireTime))
+				else if (!(Time.time <= DFireTime))
 				{
 					DFireTime = (int)(Time.time + 1f);
 					StartCoroutine(CameraJerk());
@@ -840,7 +840,7 @@ public class PlayerFire1 : MonoBehaviour
 				};
 				character.transform.position = position;
 			}
-			if (!((float)Time.time <= (float)timeReload) && playerGunBurst <= 0 && countReload > 0)
+			if (!(Time.time <= timeReload) && playerGunBurst <= 0 && countReload > 0)
 			{
 				ReloadWeapon();
 			}
@@ -913,13 +913,13 @@ public class PlayerFire1 : MonoBehaviour
 			isRL = true;
 			SPlayerProperties.RL.SetActive(true);
 		}
-		if (SelWeapon == WEAPON_TT && !((float)Time.time <= (float)timeReload))
+		if (SelWeapon == WEAPON_TT && !(Time.time <= timeReload))
 		{
 			PlayerPrefs.SetInt("SelectedGun", 1);
 			PlayerPrefs.Save();
 			SPlayerProperties.GunTT.SetActive(true);
 		}
-		if (SelWeapon == WEAPON_GUN && !((float)Time.time <= (float)timeReload))
+		if (SelWeapon == WEAPON_GUN && !(Time.time <= timeReload))
 		{
 			PlayerPrefs.SetInt("SelectedGun", 2);
 			PlayerPrefs.Save();
@@ -1420,19 +1420,19 @@ public class PlayerFire1 : MonoBehaviour
 	public virtual void ForBirdsAudio()
 	{
 		isPlayBirdsAudio = true;
-		Invoke("ForBirdsAudio", (float)15);
+		Invoke("ForBirdsAudio", 15f);
 	}
 
 	public virtual void ForCrowAudio()
 	{
 		isPlayCrowAudio = true;
-		Invoke("ForCrowAudio", (float)20);
+		Invoke("ForCrowAudio", 20f);
 	}
 
 	public virtual void ForWindCrossingAudio()
 	{
 		isPlayWindCrossingAudio = true;
-		Invoke("ForWindCrossingAudio", (float)9);
+		Invoke("ForWindCrossingAudio", 9f);
 	}
 
 	public virtual void GameEndWrongly()
