@@ -509,8 +509,7 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Vector3.Distance(Player.transform.position, missioncompletedcube.transform.position);
-		if (!(num >= 20))
+		if (!(Vector3.Distance(Player.transform.position, missioncompletedcube.transform.position) >= 20))
 		{
 			missioncompleted1 = true;
 		}
@@ -518,13 +517,11 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			missioncompleted1 = false;
 		}
-		float num2 = Vector3.Distance(Player.transform.position, Point.transform.position);
-		if (!(num2 >= 60))
+		if (!(Vector3.Distance(Player.transform.position, Point.transform.position) >= 60))
 		{
 			Heli_1.SetActive(true);
 		}
-		float num3 = Vector3.Distance(Player.transform.position, savehostagecube.transform.position);
-		if (!(num3 >= 10))
+		if (!(Vector3.Distance(Player.transform.position, savehostagecube.transform.position) >= 10))
 		{
 			savehostage1 = true;
 		}
@@ -551,7 +548,6 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = guiSkin;
 		if (missioncompleted1)
 		{
@@ -565,7 +561,7 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(SH * 525f / 1000f, SH * 150f / 1000f, SH * 650f / 1000f, SH * 200f / 1000f), saveyourhostage);
 		}
-		if (MIniTanksBulletCollision.isDrawBloodTexture == flag)
+		if (MIniTanksBulletCollision.isDrawBloodTexture)
 		{
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bloodTex);
 		}
@@ -833,12 +829,10 @@ public class PlayerFire1 : MonoBehaviour
 			{
 				playerGunBurst--;
 				checkHit();
-				float y = transform.position.y + 0.05f;
-				Vector3 position = character.transform.position with
+				character.transform.position = character.transform.position with
 				{
-					y = y
+					y = transform.position.y + 0.05f
 				};
-				character.transform.position = position;
 			}
 			if (!(Time.time <= timeReload) && playerGunBurst <= 0 && countReload > 0)
 			{
@@ -853,12 +847,10 @@ public class PlayerFire1 : MonoBehaviour
 				SPlayerProperties.GunTT.animation.Play("TTFire");
 				AudioSource.PlayClipAtPoint(TTFireSound, transform.position);
 				checkHit();
-				float y2 = transform.position.y;
-				Vector3 position2 = character.transform.position with
+				character.transform.position = character.transform.position with
 				{
-					y = y2
+					y = transform.position.y
 				};
-				character.transform.position = position2;
 				DplayerGunBurst--;
 				if (DplayerGunBurst <= 0)
 				{
@@ -875,12 +867,10 @@ public class PlayerFire1 : MonoBehaviour
 			prefebRLPartical.gameObject.SetActive(true);
 			prefebRL = (GameObject)Instantiate(rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
 			prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75f, 75f, 5000f)));
-			float y3 = transform.position.y + 0.035f;
-			Vector3 position3 = character.transform.position with
+			character.transform.position = character.transform.position with
 			{
-				y = y3
+				y = transform.position.y + 0.035f
 			};
-			character.transform.position = position3;
 			if (rlGunBurst > 0)
 			{
 				checkHit();
@@ -1142,35 +1132,30 @@ public class PlayerFire1 : MonoBehaviour
 			}
 			else if (tag == "Metal")
 			{
-				GameObject gameObject = (GameObject)Instantiate(metalEffect, hit.point, transform.rotation);
-				Destroy(gameObject, 1f);
+				Destroy(Instantiate(metalEffect, hit.point, transform.rotation), 1f);
 				AudioSource.PlayClipAtPoint(metalSound, transform.position);
 			}
 			else if (tag == "TankBody")
 			{
-				GameObject gameObject2 = (GameObject)Instantiate(metalEffect, hit.point, transform.rotation);
-				Destroy(gameObject2, 1f);
+				Destroy(Instantiate(metalEffect, hit.point, transform.rotation), 1f);
 				audio.PlayOneShot(metalSound, 2f);
 				AudioSource.PlayClipAtPoint(metalSound, transform.position);
 			}
 			else if (tag == "Concrete")
 			{
-				GameObject gameObject3 = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
-				Destroy(gameObject3, 0.7f);
+				Destroy(Instantiate(concreteEffect, hit.point, transform.rotation), 0.7f);
 				audio.PlayOneShot(concreteSound, 2f);
 				AudioSource.PlayClipAtPoint(concreteSound, transform.position);
 			}
 			else if (tag == "Building")
 			{
-				GameObject gameObject4 = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
-				Destroy(gameObject4, 0.7f);
+				Destroy(Instantiate(concreteEffect, hit.point, transform.rotation), 0.7f);
 				audio.PlayOneShot(concreteSound, 2f);
 				AudioSource.PlayClipAtPoint(concreteSound, transform.position);
 			}
 			else if (tag == "Dirt")
 			{
-				GameObject gameObject5 = (GameObject)Instantiate(dirtEffect, hit.point, transform.rotation);
-				Destroy(gameObject5, 1f);
+				Destroy(Instantiate(dirtEffect, hit.point, transform.rotation), 1f);
 				audio.PlayOneShot(dirtSound, 2f);
 				AudioSource.PlayClipAtPoint(dirtSound, transform.position);
 			}
@@ -1212,8 +1197,7 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void HitSniperEnemy_RL()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower -= 2;
 		if (enemyPower <= 0)
 		{
@@ -1227,16 +1211,14 @@ public class PlayerFire1 : MonoBehaviour
 			}
 			PlayAudioClip(enemyDie2, hit.point, 1f, 15f);
 			Destroy(hit.collider.gameObject);
-			GameObject gameObject2 = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
-			Destroy(gameObject2, 5f);
+			Destroy(Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation), 5f);
 			enemyPower = 2;
 		}
 	}
 
 	public virtual void HitStaticEnemyRifle_RL()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower -= 2;
 		if (enemyPower <= 0)
 		{
@@ -1247,8 +1229,7 @@ public class PlayerFire1 : MonoBehaviour
 			{
 				AudioSource.PlayClipAtPoint(Bomb, transform.position);
 			}
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 1)
+			if (UnityEngine.Random.Range(0, 2) == 1)
 			{
 				PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
 				hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1272,14 +1253,12 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void HitStaticEnemyRifle()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower--;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 1)
+			if (UnityEngine.Random.Range(0, 2) == 1)
 			{
 				PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
 				hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1303,15 +1282,13 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void HitStaticEnemyGun()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower--;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
 			audio.PlayOneShot(enemyDie1, 2f);
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 1)
+			if (UnityEngine.Random.Range(0, 2) == 1)
 			{
 				PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
 				hit.collider.gameObject.animation["MG_Die_on_back"].layer = 3;
@@ -1335,8 +1312,7 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void HitSniperLyingEnemy()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower--;
 		if (enemyPower == 0)
 		{
@@ -1354,8 +1330,7 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void HitSniperEnemy()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower--;
 		if (enemyPower == 0)
 		{
@@ -1363,23 +1338,20 @@ public class PlayerFire1 : MonoBehaviour
 			audio.PlayOneShot(enemyDie1, 2f);
 			PlayAudioClip(enemyDie2, hit.point, 1f, 15f);
 			Destroy(hit.collider.gameObject);
-			GameObject gameObject2 = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
-			Destroy(gameObject2, 5f);
+			Destroy(Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation), 5f);
 			enemyPower = 2;
 		}
 	}
 
 	public virtual void HitParachuteEnemy()
 	{
-		GameObject gameObject = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
-		Destroy(gameObject, 0.5f);
+		Destroy(Instantiate(bloodEffect, hit.point, transform.rotation), 0.5f);
 		enemyPower--;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
 			audio.PlayOneShot(enemyDie1, 2f);
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 1)
+			if (UnityEngine.Random.Range(0, 2) == 1)
 			{
 				PlayAudioClip(enemyDie1, hit.point, 1f, 15f);
 				hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1407,8 +1379,8 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void BuildingFire()
 	{
-		GameObject gameObject = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-		GameObject gameObject2 = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 	}
 
 	public virtual void ActivateNextZombiesCollection()
@@ -1447,25 +1419,25 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void Blasta()
 	{
-		GameObject gameObject = (GameObject)Instantiate(Blast, BlastPos.transform.position, BlastPos.transform.rotation);
-		GameObject gameObject2 = (GameObject)Instantiate(Truck1, TruckPos1.transform.position, TruckPos1.transform.rotation);
-		GameObject gameObject3 = (GameObject)Instantiate(Truck2, TruckPos2.transform.position, TruckPos2.transform.rotation);
-		GameObject gameObject4 = (GameObject)Instantiate(Truck3, TruckPos3.transform.position, TruckPos3.transform.rotation);
+		Instantiate(Blast, BlastPos.transform.position, BlastPos.transform.rotation);
+		Instantiate(Truck1, TruckPos1.transform.position, TruckPos1.transform.rotation);
+		Instantiate(Truck2, TruckPos2.transform.position, TruckPos2.transform.rotation);
+		Instantiate(Truck3, TruckPos3.transform.position, TruckPos3.transform.rotation);
 	}
 
 	public virtual void Blastab()
 	{
-		GameObject gameObject = (GameObject)Instantiate(Blastaa, BlastPosa.transform.position, BlastPosa.transform.rotation);
+		Instantiate(Blastaa, BlastPosa.transform.position, BlastPosa.transform.rotation);
 	}
 
 	public virtual void Blastabc()
 	{
-		GameObject gameObject = (GameObject)Instantiate(Blastabb, BlastPosab.transform.position, BlastPosab.transform.rotation);
+		Instantiate(Blastabb, BlastPosab.transform.position, BlastPosab.transform.rotation);
 	}
 
 	public virtual void Blastabcd()
 	{
-		GameObject gameObject = (GameObject)Instantiate(Blastabcc, BlastPosabc.transform.position, BlastPosabc.transform.rotation);
+		Instantiate(Blastabcc, BlastPosabc.transform.position, BlastPosabc.transform.rotation);
 	}
 
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume, float distance)
