@@ -20,7 +20,7 @@ public class PlayerFire1 : MonoBehaviour
 
 	public GameObject gunFireFlame;
 
-	private GameObject prefebRL;
+	private GameObject firedRocket;
 
 	public GameObject prefabExplosion;
 
@@ -608,17 +608,17 @@ public class PlayerFire1 : MonoBehaviour
 				Application.LoadLevel(0);
 			}
 		}
-		float right;
+		float healthBarWidth;
 		if (PlayerProperties.playerHealth == 1000f)
 		{
-			right = currentHealth / 1000 * btnHealthWidth / 1.23f;
+			healthBarWidth = currentHealth / 1000 * btnHealthWidth / 1.23f;
 		}
 		else
 		{
 			currentHealth = PlayerProperties.playerHealth;
-			right = currentHealth / 1000 * btnHealthWidth / 1.23f;
+			healthBarWidth = currentHealth / 1000 * btnHealthWidth / 1.23f;
 		}
-		GUI.DrawTexture(new Rect(SH * 210f / 1000f, btnHealthY + btnHealthY * 0.55f, right, btnHealthHeight - btnHealthHeight * 1.6f), clockFG);
+		GUI.DrawTexture(new Rect(SH * 210f / 1000f, btnHealthY + btnHealthY * 0.55f, healthBarWidth, btnHealthHeight - btnHealthHeight * 1.6f), clockFG);
 		GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
 		if (SniperEnemyAI.enemiesStop)
 		{
@@ -865,8 +865,8 @@ public class PlayerFire1 : MonoBehaviour
 			rocket.rigidbody.isKinematic = false;
 			counterRL--;
 			prefebRLPartical.gameObject.SetActive(true);
-			prefebRL = (GameObject)Instantiate(rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
-			prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75f, 75f, 5000f)));
+			firedRocket = (GameObject)Instantiate(rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
+			firedRocket.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75f, 75f, 5000f)));
 			character.transform.position = character.transform.position with
 			{
 				y = transform.position.y + 0.035f
@@ -1442,15 +1442,15 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume, float distance)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject audioObject = new GameObject("One shot audio");
+		audioObject.transform.position = position;
+		AudioSource audioSource = (AudioSource)audioObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.minDistance = distance;
 		audioSource.Play();
 		audio.PlayOneShot(clip, 2f);
-		Destroy(gameObject, clip.length);
+		Destroy(audioObject, clip.length);
 		return audioSource;
 	}
 
