@@ -78,8 +78,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isHeliInstantiate = true;
 		
 			for(i = 0;i<wayPoint1.Length;i++){
-				var currentSpawnObject = wayPoint1[i];
-				currentSpawnObject.gameObject.SetActive(true);
+				wayPoint1[i].gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("MusicOn") == "False")
 					((AudioSource)wayPoint1[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
@@ -105,8 +104,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isHeliInstantiate = true;
 		
 			for(i = 0;i<wayPoint2.Length;i++){
-				var currentSpawnObject = wayPoint2[i];
-				currentSpawnObject.gameObject.SetActive(true);
+				wayPoint2[i].gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("SoundOn") == "False")
 					((AudioSource)wayPoint2[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
@@ -136,8 +134,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isHeliInstantiate = true;
 		
 			for(i = 0;i<wayPoint3.Length;i++){
-				var currentSpawnObject = wayPoint3[i];
-				currentSpawnObject.gameObject.SetActive(true);
+				wayPoint3[i].gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("SoundOn") == "False")	
 					((AudioSource)wayPoint3[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
@@ -168,8 +165,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isHeliInstantiate = true;
 		
 			for(i = 0;i<wayPoint4.Length;i++){
-				var currentSpawnObject = wayPoint4[i];
-				currentSpawnObject.gameObject.SetActive(true);
+				wayPoint4[i].gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("SoundOn") == "False")	
 					((AudioSource)wayPoint4[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
@@ -200,8 +196,7 @@ public class HeliInstantiateMenu : MonoBehaviour
 			isHeliInstantiate = true;
 		
 			for(i = 0;i<wayPoint5.Length;i++){
-				var currentSpawnObject = wayPoint5[i];
-				currentSpawnObject.gameObject.SetActive(true);
+				wayPoint5[i].gameObject.SetActive(true);
 				if(PlayerPrefs.GetString("SoundOn") == "False")
 				((AudioSource)wayPoint5[i].GetComponent(typeof(AudioSource))).enabled = false;
 			}
@@ -226,11 +221,11 @@ public class HeliInstantiateMenu : MonoBehaviour
 	 public void RotateTowardsPlayer () {
 		if(!isWayPointClear1){
 			for(i = 0;i<wayPoint1.Length;i++){
-				var targetPostion = Player.gameObject.transform.position - wayPoint1[i].transform.position;
+				var targetDirection = Player.gameObject.transform.position - wayPoint1[i].transform.position;
 				var rotSpeed = 2 * Time.deltaTime;
-				var rotation2 = Vector3.RotateTowards(wayPoint1[i].transform.forward, targetPostion, rotSpeed, 0);
+				var newDirection = Vector3.RotateTowards(wayPoint1[i].transform.forward, targetDirection, rotSpeed, 0);
              
-            	 wayPoint1[i].transform.rotation = Quaternion.LookRotation(rotation2);
+            	 wayPoint1[i].transform.rotation = Quaternion.LookRotation(newDirection);
 		}
 		}
 		

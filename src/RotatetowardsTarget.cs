@@ -5,9 +5,9 @@ using UnityEngine;
 public class RotatetowardsTarget : MonoBehaviour
 {
 	public static void rotateTowardPoint(GameObject point, GameObject heli){
-		var targetPostion = point.transform.position - heli.transform.position;
+		var targetDirection = point.transform.position - heli.transform.position;
 		var rotSpeed = 2 * Time.deltaTime;
-		var rotation2 = Vector3.RotateTowards(heli.transform.forward, targetPostion, rotSpeed, 0);
-		heli.transform.rotation = Quaternion.LookRotation(rotation2);
+		var newDirection = Vector3.RotateTowards(heli.transform.forward, targetDirection, rotSpeed, 0);
+		heli.transform.rotation = Quaternion.LookRotation(newDirection);
 	}
 }
