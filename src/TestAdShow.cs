@@ -28,7 +28,7 @@ public class TestAdShow : MonoBehaviour {
 
 	private void RequestBanner()
 	{
-		BannerAdid = "YOUR_ADMOB_BANNER_AD_UNIT_ID"; //google admod
+		BannerAdid = "YOUR_ADMOB_BANNER_AD_UNIT_ID"; //Google AdMob
 		banner = new GoogleMobileAds.Api.BannerView (BannerAdid, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
 		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder ().Build ();
 		banner.LoadAd (request);
