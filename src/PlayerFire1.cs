@@ -1101,7 +1101,7 @@ public class PlayerFire1 : MonoBehaviour
 		{
 			return;
 		}
-		enemyPower = enemyPowers.ContainsKey(hit.collider.gameObject) ? enemyPowers[hit.collider.gameObject] : 2;
+		enemyPower = enemyPowers.GetValueOrDefault(hit.collider.gameObject, 2);
 		if (SelWeapon == WEAPON_TT || SelWeapon == WEAPON_GUN)
 		{
 			Debug.DrawLine(transform.position, hit.point, Color.red);
